@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ScoreManager : MonoBehaviour
+{
+    public bool isTrue;
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+        // Rewritten every frame, so a new ScoreP1 shows on the next frame.
+        base.gameObject.GetComponent<Text>().text = "score :" + Player1.ScoreP1;
+    }
+}
