@@ -34,9 +34,9 @@ public class FindNumber : MonoBehaviour
 				centerObj.GetComponent<SpriteRenderer> ().sprite = allNumbers [i].GetComponent<SpriteRenderer> ().sprite;
 				centerObj.GetComponent<SpriteRenderer> ().enabled = true;
 
-				// Slot i advances i + 1. The move is dropped when new index + 1 would pass 100:
-				// from index 95, slot 3 goes to 99 and slot 4 is skipped.
-				if (PlayerMovement.itemIndex + 1 + (i + 1) <= 100) {
+				// Slot i advances i + 1. The move is dropped when it would pass 100, as a dice
+				// roll's is: from index 95, slot 4 goes to 100 and slot 5 is skipped.
+				if (PlayerMovement.itemIndex + (i + 1) <= 100) {
 					PlayerMovement.itemIndex = PlayerMovement.itemIndex + 1 + i;
 				}
 

@@ -116,7 +116,6 @@ public class Player1 : MonoBehaviour {
 
 			else {
 				itemindexAi +=2;
-				currentIndexAi +=2;
 				AppController.AfterLadderMoveP2=true;
 				GetComponent<AudioSource>().Stop();
 				AppController.isladder2 = false;
@@ -354,8 +353,8 @@ public class Player1 : MonoBehaviour {
 					index[itemindexAi -1].SendMessage ("SnakesManagerAi");
 				}
 				
-				// israteUsTrue is set once the token passes cell 50 if RateUs is still 0, but
-				// rateusDilaogue is never shown here.
+				// Once the token passes cell 50 while RateUs is still 0, rateusDilaogue shows, once
+				// a game.
 				if(itemindexAi >= 50)
 				{
 					if(PlayerPrefs.GetInt("RateUs")==0)
@@ -363,6 +362,7 @@ public class Player1 : MonoBehaviour {
 						if(israteUsTrue == false)
 						{
 							israteUsTrue = true;
+							rateusDilaogue.SetActive(true);
 						}
 					}
 				}

@@ -342,6 +342,7 @@ public class Player2 : MonoBehaviour {
 						if(israteUsTrue == false)
 						{
 							israteUsTrue = true;
+							rateusDilaogue.SetActive(true);
 						}
 					}
 				}

@@ -379,6 +379,7 @@ public class PlayerAi : MonoBehaviour
 				if (itemindexAi>=50 && PlayerPrefs.GetInt("RateUs")==0&&!israteUsTrue) 
 				{
 					israteUsTrue = true;
+					rateusDilaogue.SetActive (true);
 				}
 			}
 		} 

@@ -307,6 +307,7 @@ public class PlayerMovement : MonoBehaviour
 				{
 					gameObject.GetComponent<Animator>().enabled=true;
 					counterSnake = 0;
+					CancelInvoke ();
 					index [itemIndex-1].SendMessage ("SnakesManager");
 				}
 
@@ -337,7 +338,7 @@ public class PlayerMovement : MonoBehaviour
 					CancelInvoke ();
 					index [itemIndex-1].SendMessage ("SnakesManager");
 				}
-				if (itemIndex == 91) 
+				if (itemIndex == 93) 
 				{
 					gameObject.GetComponent<Animator>().enabled=true;
 					counterSnake = 0;
@@ -354,6 +355,7 @@ public class PlayerMovement : MonoBehaviour
 				if (itemIndex==50&&PlayerPrefs.GetInt("RateUs")==0)  
 				{
 					israteUsTrue = true;
+					rateusDilaogue.SetActive (true);
 				}
 			}
 		}
