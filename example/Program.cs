@@ -39,7 +39,7 @@ Mover[] movers = two
 		new Mover(second, "playerAI", () => PlayerAi.itemindexAi, () => AppController.isAiDice, () => AppController.isladder2, () => AppController.snakePosAi)
 	};
 
-bool tapped = false;
+string tapped = null;
 for (int frame = 0; frame < 1000000; frame++)
 {
 	foreach (Mover m in movers) m.Check();
@@ -78,11 +78,11 @@ Console.WriteLine("No one won");
 void TapFor2()
 {
 	if (Scenes.Get("tapToStart").activeSelf) Scenes.Tap("tapToStart");
-	else if (!Scenes.Get("finger").activeSelf) tapped = false;
-	else if (!tapped && !movers.Any(m => m.Busy))
+	else if (!Scenes.Get("finger").activeSelf || (tapped != null && !Scenes.Get(tapped).activeSelf)) tapped = null;
+	else if (tapped == null && !movers.Any(m => m.Busy))
 	{
-		tapped = true;
-		Scenes.Tap(Scenes.Get("diceP1").activeSelf ? "diceP1" : "diceP2");
+		tapped = Scenes.Get("diceP1").activeSelf ? "diceP1" : "diceP2";
+		Scenes.Tap(tapped);
 	}
 }
 

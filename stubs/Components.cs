@@ -30,7 +30,7 @@ namespace UnityEngine
 	/// <summary>
 	/// Plays no curves. The host's scene says which methods the clip of each trigger sends, and under
 	/// "" those of the clip that plays when the animator is enabled; they reach the object's scripts
-	/// on the next frame in which the animator is enabled.
+	/// on the next frame if the animator is still enabled and active then.
 	/// </summary>
 	public class Animator : Behaviour
 	{

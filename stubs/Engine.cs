@@ -245,12 +245,8 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in behaviours)
 				if (b.live && b.started) Call(b, "Update", null);
 			foreach (var c in clips.ToList())
-				if (c.animator.destroyed) clips.Remove(c);
-				else if (c.frame < frame && c.animator.enabled && c.animator.gameObject.activeInHierarchy)
-				{
-					clips.Remove(c);
+				if (c.frame < frame && clips.Remove(c) && !c.animator.destroyed && c.animator.enabled)
 					foreach (string m in c.methods) c.animator.gameObject.SendMessage(m);
-				}
 			foreach (var i in invokes.ToList())
 				if (i.due <= Time.time && invokes.Remove(i) && !i.owner.destroyed) Call(i.owner, i.method, null);
 			foreach (Routine r in routines.ToList())
