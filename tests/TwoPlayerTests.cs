@@ -52,6 +52,7 @@ public class TwoPlayerTests
 		Engine.Frame();
 		Assert.Equal("score :1", Play.Get("score2").GetComponent<Text>().text);
 		Assert.Equal("score :0", Play.Get("score1").GetComponent<Text>().text);
+		Assert.True(Shown("rateUs"));
 
 		Play.Start(2);
 		Player1.itemindexAi = 97;
@@ -62,6 +63,7 @@ public class TwoPlayerTests
 		Engine.Frame();
 		Assert.Equal("score :1", Play.Get("score1").GetComponent<Text>().text);
 		Assert.False(Shown("winDialogue"));
+		Assert.True(Shown("rateUs"));
 	}
 
 	[Fact]
