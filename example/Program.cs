@@ -110,11 +110,12 @@ class Mover
 		for (int i = 0; i < states.Length; i++)
 		{
 			bool now = states[i]();
-			int square = Scenes.SquareOf(token);
 			if (was[i] && !now)
+			{
+				int square = Scenes.SquareOf(token);
 				Console.WriteLine($"{who}: {(i == 0 ? "square" : i == 1 ? "a ladder up to square" : "a snake down to square")} {square}");
-			if (i == 0 && was[i] && !now && target() > square)
-				Console.WriteLine($"{who}: a star, {target() - square} squares more");
+				if (i == 0 && target() > square) Console.WriteLine($"{who}: a star, {target() - square} squares more");
+			}
 			was[i] = now;
 		}
 	}

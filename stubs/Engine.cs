@@ -309,7 +309,7 @@ namespace UnityEngine
 				m.awoken = true;
 				Call(m, "Awake", null);
 			}
-			bool on = m.enabled && m.gameObject.activeInHierarchy && !m.destroyed;
+			bool on = m.enabled && m.gameObject.activeInHierarchy;
 			if (on == m.live) return;
 			m.live = on;
 			Call(m, on ? "OnEnable" : "OnDisable", null);

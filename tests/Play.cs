@@ -51,15 +51,4 @@ static class Play
 	public static int Square(string token) => Scenes.SquareOf(Get(token));
 
 	public static bool DiceBack => Get("dice").GetComponent<Collider2D>().enabled && !AppController.IsTurnOfAi;
-
-	/// <summary>Closes the rate-us dialog whenever it shows, until done.</summary>
-	public static void UntilClosingRateUs(Func<bool> done)
-	{
-		Until(() => done() || Get("rateUs").activeSelf);
-		while (Get("rateUs").activeSelf)
-		{
-			Tap("rateUsClose");
-			Until(() => done() || Get("rateUs").activeSelf);
-		}
-	}
 }
