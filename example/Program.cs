@@ -40,6 +40,7 @@ Mover[] movers = two
 	};
 
 string tapped = null;
+int turning = 0;
 for (int frame = 0; frame < 1000000; frame++)
 {
 	foreach (Mover m in movers) m.Check();
@@ -60,8 +61,13 @@ for (int frame = 0; frame < 1000000; frame++)
 	{
 		Console.WriteLine("You open the lucky wheel");
 		Scenes.Tap("wheelButton");
+		turning = UnityEngine.Random.Range(20, 120);
 	}
-	else if (Scenes.Get("stop").activeInHierarchy) Scenes.Tap("stop");
+	// A player lets the wheel turn for a while before stopping it.
+	else if (Scenes.Get("stop").activeInHierarchy)
+	{
+		if (--turning < 0) Scenes.Tap("stop");
+	}
 	else if (Scenes.Get("claim").activeInHierarchy)
 	{
 		Console.WriteLine($"You win {Scenes.Get("center").GetComponent<SpriteRenderer>().sprite.name}");
@@ -103,7 +109,10 @@ class Mover
 		this.states = states;
 	}
 
-	public bool Busy => states.Any(s => s());
+	bool star;
+
+	/// <summary>Moving, or a star's walk still to come.</summary>
+	public bool Busy => star || states.Any(s => s());
 
 	public void Check()
 	{
@@ -114,7 +123,7 @@ class Mover
 			{
 				int square = Scenes.SquareOf(token);
 				Console.WriteLine($"{who}: {(i == 0 ? "square" : i == 1 ? "a ladder up to square" : "a snake down to square")} {square}");
-				if (i == 0 && target() > square) Console.WriteLine($"{who}: a star, {target() - square} squares more");
+				if (i == 0 && (star = target() > square)) Console.WriteLine($"{who}: a star, {target() - square} squares more");
 			}
 			was[i] = now;
 		}

@@ -120,7 +120,8 @@ public static class Scenes
 		computerToken.glowP1 = glowP1;
 		computerToken.glowP2 = glowP2;
 
-		// The lucky wheel: six slots round its centre, the pointer over the top one.
+		// The lucky wheel: six slots round its centre, the pointer over the top one. The slots are
+		// wide enough that, as the wheel turns, one always meets the pointer, as the wedges do.
 		GameObject circle = Make("circle", 20, 5, active: false);
 		circle.AddComponent<BoolTrue>();
 		GameObject wheelButton = Button("wheelButton", 12, 4);
@@ -128,14 +129,16 @@ public static class Scenes
 		Make("wheelLocked", 12, 4, wheelButton);
 		wheelButton.AddComponent<openCircle>().circleScene = circle;
 		GameObject bigCircle = Make("bigCircle", 20, 5, circle);
-		bigCircle.AddComponent<Animator>().enabled = false;
+		Animator turning = bigCircle.AddComponent<Animator>();
+		turning.enabled = false;
+		turning.turn = 400;
 		GameObject[] slots = new GameObject[6];
 		for (int i = 0; i < slots.Length; i++)
 		{
 			double angle = (90 - 60 * i) * Math.PI / 180;
 			slots[i] = Make("slot" + (i + 1), 20 + 2 * (float)Math.Cos(angle), 5 + 2 * (float)Math.Sin(angle), bigCircle);
 			slots[i].AddComponent<SpriteRenderer>().sprite = new Sprite { name = "prize" + (i + 1) };
-			slots[i].AddComponent<Collider2D>().size = new Vector2(0.8f, 0.8f);
+			slots[i].AddComponent<Collider2D>().size = new Vector2(1.6f, 1.6f);
 		}
 		GameObject center = Make("center", 20, 5, circle);
 		center.AddComponent<SpriteRenderer>().enabled = false;

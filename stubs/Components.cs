@@ -35,6 +35,9 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		public Dictionary<string, string[]> clips = new Dictionary<string, string[]>();
+		/// <summary>Host's part: the clip's one curve played here, a turn of the children about the
+		/// object, in degrees a second.</summary>
+		public float turn;
 
 		public void SetTrigger(string name) => Play(name);
 

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's objects, their life cycle and the frame loop, so that the game's
-// scripts run without Unity. Not the engine: no drawing, physics, sound output or animation curves.
+// scripts run without Unity. Not the engine: no drawing, physics, sound output or animation curves
+// but for an animator's turn.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -231,8 +232,8 @@ namespace UnityEngine
 		internal static bool loading, inFrame;
 		internal static int frame;
 
-		/// <summary>Runs one frame: Start and Update, the clips' events, due Invokes, coroutines and
-		/// Destroys, then a scene load asked for during the frame.</summary>
+		/// <summary>Runs one frame: Start and Update, the animators' turns, the clips' events, due
+		/// Invokes, coroutines and Destroys, then a scene load asked for during the frame.</summary>
 		public static void Frame(float deltaTime = 1 / 60f)
 		{
 			inFrame = true;
@@ -244,6 +245,9 @@ namespace UnityEngine
 				if (b.live && !b.started) { b.started = true; Call(b, "Start", null); }
 			foreach (MonoBehaviour b in behaviours)
 				if (b.live && b.started) Call(b, "Update", null);
+			foreach (Animator a in objects.SelectMany(o => o.components).OfType<Animator>())
+				if (a.turn != 0 && a.enabled && a.gameObject.activeInHierarchy)
+					foreach (Transform child in a.transform.children) child.RotateAround(a.transform.position, new Vector3(0, 0, -1), a.turn * deltaTime);
 			foreach (var c in clips.ToList())
 				if (c.frame < frame && clips.Remove(c) && !c.animator.destroyed && c.animator.enabled)
 					foreach (string m in c.methods) c.animator.gameObject.SendMessage(m);
