@@ -240,12 +240,13 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
-			List<MonoBehaviour> behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+			List<Component> components = objects.SelectMany(o => o.components).ToList();
+			List<MonoBehaviour> behaviours = components.OfType<MonoBehaviour>().ToList();
 			foreach (MonoBehaviour b in behaviours)
 				if (b.live && !b.started) { b.started = true; Call(b, "Start", null); }
 			foreach (MonoBehaviour b in behaviours)
 				if (b.live && b.started) Call(b, "Update", null);
-			foreach (Animator a in objects.SelectMany(o => o.components).OfType<Animator>())
+			foreach (Animator a in components.OfType<Animator>())
 				if (a.turn != 0 && a.enabled && a.gameObject.activeInHierarchy)
 					foreach (Transform child in a.transform.children) child.RotateAround(a.transform.position, new Vector3(0, 0, -1), a.turn * deltaTime);
 			foreach (var c in clips.ToList())
