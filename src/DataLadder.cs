@@ -11,10 +11,15 @@ public class DataLadder : MonoBehaviour
 	int currentindex;
 	float speed;
 	int counter;
+	Vector3[] positions;
 	// Use this for initialization
 	void Start () 
 	{
 		currentindex = 0;
+		// The children move with this object, so their places are kept before it moves.
+		positions = new Vector3[transform.childCount];
+		for (int i = 0; i < positions.Length; i++)
+			positions [i] = transform.GetChild (i).position;
 	}
 
 
@@ -29,12 +34,12 @@ public class DataLadder : MonoBehaviour
 			// moves to the next entry; z is always 0.
 			if (speed < 0.8f) 
 			{
-				transform.position = new Vector3 (Mathf.Lerp (transform.position.x, transform.GetChild (ladder1 [counter]-1).transform.position.x, speed),
-					Mathf.Lerp (transform.position.y, transform.GetChild (ladder1 [counter]-1).transform.position.y, speed), 0);
+				transform.position = new Vector3 (Mathf.Lerp (transform.position.x, positions [ladder1 [counter]-1].x, speed),
+					Mathf.Lerp (transform.position.y, positions [ladder1 [counter]-1].y, speed), 0);
 				speed += .02f;
 			} else
 			{
-				transform.position = new Vector3 (transform.GetChild (ladder1 [counter]-1).transform.position.x, transform.GetChild (ladder1 [counter]-1).transform.position.y, 0);
+				transform.position = new Vector3 (positions [ladder1 [counter]-1].x, positions [ladder1 [counter]-1].y, 0);
 				speed = 0f;
 				counter++;
 			}

@@ -204,6 +204,7 @@ public class Player1 : MonoBehaviour {
 				// These values are star cells, and landing on one gives a random bonus move.
 				if (itemindexAi == 9 || itemindexAi == 20 || itemindexAi == 23 || itemindexAi == 31 || itemindexAi == 61 || itemindexAi == 67 || itemindexAi == 86 || itemindexAi == 94) {
 					FoundStar();
+					return;
 				}
 				//ladder
 				if (itemindexAi == 3) {

@@ -188,6 +188,7 @@ public class Player2 : MonoBehaviour {
 				// These star cells are the same list that Player1 checks.
 				if (itemIndex == 9 || itemIndex == 20 || itemIndex == 23 || itemIndex == 31 || itemIndex == 61 || itemIndex == 67 || itemIndex == 86 || itemIndex == 94) {
 					FoundStar();
+					return;
 				}
 				//ladder
 				if (itemIndex == 3) {

@@ -203,10 +203,11 @@ public class PlayerAi : MonoBehaviour
 
 
 				// Star squares give a bonus move; FoundStar cancels the pending handover and
-				// restarts walking afterwards.
+				// restarts walking afterwards, so ladders and snakes wait for where that walk ends.
 				if (itemindexAi == 9 || itemindexAi == 20 || itemindexAi == 23 || itemindexAi == 31 || itemindexAi == 61 || itemindexAi == 67 || itemindexAi == 86 || itemindexAi == 94) 
 				{
 					FoundStar ();
+					return;
 				}
 
 				if (itemindexAi == 3) 

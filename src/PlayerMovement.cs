@@ -195,6 +195,7 @@ public class PlayerMovement : MonoBehaviour
 				if (itemIndex == 9 || itemIndex == 20 || itemIndex == 23 || itemIndex == 31 || itemIndex == 61 || itemIndex == 67 || itemIndex == 86 || itemIndex == 94) 
 				{
 					FoundStar ();
+					return;
 				}
 
 				//LADDERS

@@ -85,13 +85,13 @@ public class EffectsTests
 	{
 		Play.Start(1);
 		Transform walker = Play.Get("ladderWalker").transform;
-		float start = walker.position.y;
+		float start = walker.position.y, top = Play.Get("rung3").transform.position.y;
 		Play.Dice(3);
 		Play.Tap("dice");
 		Assert.Equal(start, walker.position.y);
 		Play.Until(() => AppController.AfterLadderMoveP1);
 		float climbed = walker.position.y;
-		Assert.True(climbed > start);
+		Assert.True(climbed > start && climbed <= top);
 		Play.Frames(60);
 		Assert.Equal(climbed, walker.position.y);
 	}

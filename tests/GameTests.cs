@@ -64,6 +64,18 @@ public class GameTests
 		Play.Until(() => booster == null);
 		Play.Until(() => Play.DiceBack);
 		Assert.Equal(11, Play.Square("MainPlayer"));
+
+		// A bonus that ends on a ladder's foot walks there before the climb, on both sides.
+		Play.Start(1);
+		PlayerMovement.itemIndex = PlayerAi.itemindexAi = 16;
+		Play.Dice(4, 1, 4, 1);
+		Play.Tap("dice");
+		Play.Until(() => AppController.isLAdder1);
+		Assert.Equal(21, Play.Square("MainPlayer"));
+		Play.Until(() => AppController.isladder2);
+		Assert.Equal(21, Play.Square("playerAI"));
+		Play.Until(() => Play.DiceBack);
+		Assert.Equal(42, Play.Square("playerAI"));
 	}
 
 	[Fact]

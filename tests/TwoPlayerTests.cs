@@ -84,6 +84,24 @@ public class TwoPlayerTests
 	}
 
 	[Fact]
+	public void AStarsBonusOntoALadderWalksThereBeforeTheClimbOnBothSides()
+	{
+		Play.Start(2);
+		Player1.itemindexAi = Player2.itemIndex = 16;
+		Begin();
+		Play.Dice(4, 1, 4, 1);
+		Play.Tap("diceP1");
+		Play.Until(() => AppController.isladder2);
+		Assert.Equal(21, Play.Square("playerAI"));
+		Play.Until(() => AppController.AfterLadderMoveP2 && Shown("diceP2"));
+		Play.Tap("diceP2");
+		Play.Until(() => AppController.isLAdder1);
+		Assert.Equal(21, Play.Square("MainPlayer"));
+		Play.Until(() => AppController.AfterLadderMoveP1 && Shown("diceP1"));
+		Assert.Equal(42, Play.Square("MainPlayer"));
+	}
+
+	[Fact]
 	public void ARollPastSquare100IsLostAndEachDicePassesTheTurn()
 	{
 		Play.Start(2);
