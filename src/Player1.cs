@@ -54,7 +54,7 @@ public class Player1 : MonoBehaviour {
 		itemindexAi = 0;
 		index = new GameObject[numberings.transform.childCount];
 		for (int i = 0; i < numberings.transform.childCount; i++) {
-			index [i] = (numberings.transform.GetChild (i).transform).gameObject;
+			index [i] = numberings.transform.GetChild (i).gameObject;
 		}
 	}
 
@@ -385,7 +385,7 @@ public class Player1 : MonoBehaviour {
 		// move.
 		CancelInvoke ();
 		int randamNum = UnityEngine.Random.Range (1, 7);
-		GameObject instan = Instantiate (allBoosters [randamNum - 1], transform.position, Quaternion.identity) as GameObject;
+		GameObject instan = Instantiate (allBoosters [randamNum - 1], transform.position, Quaternion.identity);
 		Destroy (instan, 1.5f);
 		itemindexAi +=randamNum;
 		Invoke ("CreateMovementAfterMovement", 1.5f);

@@ -49,7 +49,7 @@ public class Player2 : MonoBehaviour {
 		itemIndex = 0;
 		index = new GameObject[numberings.transform.childCount];
 		for (int i = 0; i < numberings.transform.childCount; i++) {
-			index [i] = (numberings.transform.GetChild (i).transform).gameObject;
+			index [i] = numberings.transform.GetChild (i).gameObject;
 		}
 	}
 
@@ -359,7 +359,7 @@ public class Player2 : MonoBehaviour {
 	{
 		CancelInvoke ();
 		int randamNum = UnityEngine.Random.Range (1, 7);
-		GameObject instan = Instantiate (allBoosters [randamNum - 1], transform.position, Quaternion.identity) as GameObject;
+		GameObject instan = Instantiate (allBoosters [randamNum - 1], transform.position, Quaternion.identity);
 		Destroy (instan, 1.5f);
 		itemIndex +=randamNum;
 		Invoke ("CreateMovementAfterMovement", 1.5f);

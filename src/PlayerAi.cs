@@ -50,7 +50,7 @@ public class PlayerAi : MonoBehaviour
 		 
 		for (int i = 0; i < numberings.transform.childCount; i++)
 		{
-			index[i] = numberings.transform.GetChild (i).transform.gameObject;
+			index[i] = numberings.transform.GetChild (i).gameObject;
 		}
 	}
 	void Update()
@@ -392,7 +392,7 @@ public class PlayerAi : MonoBehaviour
 		// Random.Range with ints excludes the upper bound, so ballNo is 1 to 6 and picks
 		// allBoosters[0..5]; six boosters must be assigned. No bound against 100 is applied here.
 		int ballNo=Random.Range(1,7);
-		GameObject fillStars = Instantiate(allBoosters[ballNo-1],transform.position,Quaternion.identity)as GameObject;
+		GameObject fillStars = Instantiate(allBoosters[ballNo-1],transform.position,Quaternion.identity);
 		Destroy (fillStars,1.5f);
 		itemindexAi = itemindexAi + ballNo;
 		// The 1.5 second wait matches the booster's lifetime before the token walks the extra

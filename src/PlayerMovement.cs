@@ -46,7 +46,7 @@ public class PlayerMovement : MonoBehaviour
 		index = new GameObject[numberings.transform.childCount];
 		for (int i = 0; i < numberings.transform.childCount; i++)
 		{
-			index[i] = numberings.transform.GetChild (i).transform.gameObject;
+			index[i] = numberings.transform.GetChild (i).gameObject;
 		}
 	}
 	void Update()
@@ -367,7 +367,7 @@ public class PlayerMovement : MonoBehaviour
 		CancelInvoke ();
 		// Bonus of 1 to 6 squares; the upper bound of Random.Range is exclusive for ints.
 		int ballNo=Random.Range(1,7);
-		GameObject fillStars = Instantiate(allBoosters[ballNo-1],transform.position,Quaternion.identity)as GameObject;
+		GameObject fillStars = Instantiate(allBoosters[ballNo-1],transform.position,Quaternion.identity);
 		Destroy (fillStars,1.5f);
 		itemIndex = itemIndex + ballNo;
 		Invoke ("CreateMovementAfterMovement", 1.5f);

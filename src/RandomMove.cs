@@ -35,10 +35,9 @@ public class RandomMove : MonoBehaviour
 
 	public void randmNum()
 	{
-		int diceNum=0;
 		finger.SetActive (false);
 		// diceNum is 0-based; the move is diceNum + 1, so six sprites give rolls of 1 to 6.
-		diceNum = Random.Range (0, diceImg.Length);
+		int diceNum = Random.Range (0, diceImg.Length);
 		gameObject.GetComponent<SpriteRenderer> ().sprite = diceImg [diceNum];
 		// A roll that would pass square 100 is lost: from 97 a roll of 4 gives 101, and the turn
 		// passes after one second.
