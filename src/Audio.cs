@@ -8,12 +8,12 @@ public class Audio : MonoBehaviour
 	{
 		
 		// Destroying GamePlayM and clearing AudioBegin lets a SoundInit start music again.
-		GameObject bgBit = GameObject.Find ("GamePlayM");
+		GameObject gamePlayMusic = GameObject.Find ("GamePlayM");
 
-		if (bgBit)
+		if (gamePlayMusic)
 		{
 			SoundInit.AudioBegin = false;
-			Destroy (bgBit);
+			Destroy (gamePlayMusic);
 		}
 			
 

@@ -95,20 +95,20 @@ public class Player1 : MonoBehaviour {
 			// Each ladder waypoint is lerped until speed reaches 0.8. At 0.03 per frame that is
 			// about 27 frames per waypoint, then the token snaps onto the cell.
 			if (counter < AppController.currentLadder.Count) {
-				int m = (int)AppController.currentLadder [counter];
+				int square = (int)AppController.currentLadder [counter];
 				if (speed<0.8f)
 				{	
-					gameObject.transform.position = new Vector3(Mathf.Lerp(this.transform.position.x, index[m].transform.position.x,speed),  Mathf.Lerp(this.transform.position.y, index[m].transform.position.y,speed),0);
+					gameObject.transform.position = new Vector3(Mathf.Lerp(this.transform.position.x, index[square].transform.position.x,speed),  Mathf.Lerp(this.transform.position.y, index[square].transform.position.y,speed),0);
 					speed += 0.03f;
 				}
 				else
 				{
-					gameObject.transform.position = new Vector3(index[m].transform.position.x,  index[m].transform.position.y,0);
+					gameObject.transform.position = new Vector3(index[square].transform.position.x,  index[square].transform.position.y,0);
 					speed = 0;
-					currentIndexAi = m;
+					currentIndexAi = square;
 					// itemindexAi stays one less than the cell index. The +2 after the climb
-					// brings it to m+1, which matches Player2's itemIndex = m+1.
-					itemindexAi = m-1;
+					// brings it to square+1, which matches Player2's itemIndex = square+1.
+					itemindexAi = square-1;
 					counter++;
 					gameObject.GetComponent<Animator>().enabled=false;
 				}
@@ -135,17 +135,17 @@ public class Player1 : MonoBehaviour {
 			}
 
 			if (counterSnake < AppController.currentSnake.Count) {
-				Vector3 m = (Vector3)AppController.currentSnake [counterSnake];
+				Vector3 waypoint = (Vector3)AppController.currentSnake [counterSnake];
 				if (speed<0.8f)
 				{	
-					gameObject.transform.position = new Vector3(Mathf.Lerp(this.transform.position.x, m.x,speed),  Mathf.Lerp(this.transform.position.y, m.y,speed),0);
+					gameObject.transform.position = new Vector3(Mathf.Lerp(this.transform.position.x, waypoint.x,speed),  Mathf.Lerp(this.transform.position.y, waypoint.y,speed),0);
 					// The snake slide steps 0.08 per frame, about 10 frames per waypoint, so it is
 					// quicker than a ladder climb.
 					speed += 0.08f;
 				}
 				else
 				{
-					gameObject.transform.position = new Vector3(m.x,  m.y,0);
+					gameObject.transform.position = new Vector3(waypoint.x,  waypoint.y,0);
 					speed = 0;
 					// currentIndexAi ends one behind itemindexAi, so the dice-move test (current <
 					// item - 1) does not step the token forward again.
@@ -384,10 +384,10 @@ public class Player1 : MonoBehaviour {
 		// CancelInvoke stops any pending resume, so two close star hits do not each restart the
 		// move.
 		CancelInvoke ();
-		int randamNum = UnityEngine.Random.Range (1, 7);
-		GameObject instan = Instantiate (allBoosters [randamNum - 1], transform.position, Quaternion.identity);
-		Destroy (instan, 1.5f);
-		itemindexAi +=randamNum;
+		int bonus = UnityEngine.Random.Range (1, 7);
+		GameObject booster = Instantiate (allBoosters [bonus - 1], transform.position, Quaternion.identity);
+		Destroy (booster, 1.5f);
+		itemindexAi +=bonus;
 		Invoke ("CreateMovementAfterMovement", 1.5f);
 	}
 

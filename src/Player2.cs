@@ -83,22 +83,22 @@ public class Player2 : MonoBehaviour {
 				}
 			}
 			if (counter < AppController.currentLadder.Count) {
-				int m = (int)AppController.currentLadder [counter];
+				int square = (int)AppController.currentLadder [counter];
 
 				if (speed<0.8f)
 				{	
-					gameObject.transform.position = new Vector3(Mathf.Lerp(this.transform.position.x, index[m].transform.position.x,speed),  Mathf.Lerp(this.transform.position.y, index[m].transform.position.y,speed),0);
+					gameObject.transform.position = new Vector3(Mathf.Lerp(this.transform.position.x, index[square].transform.position.x,speed),  Mathf.Lerp(this.transform.position.y, index[square].transform.position.y,speed),0);
 					speed += 0.03f;
 				}
 				else
 				{
-					gameObject.transform.position = new Vector3(index[m].transform.position.x,  index[m].transform.position.y,0);
+					gameObject.transform.position = new Vector3(index[square].transform.position.x,  index[square].transform.position.y,0);
 					speed = 0;
 
-					currentIndex = m;
-					// itemIndex becomes m+1 right away, so unlike Player1 there is no +2 after the
+					currentIndex = square;
+					// itemIndex becomes square+1 right away, so unlike Player1 there is no +2 after the
 					// climb.
-					itemIndex = m+1;
+					itemIndex = square+1;
 					counter++;
 					Debug.Log("indexNumP2:"+ currentIndex);
 					gameObject.GetComponent<Animator>().enabled=false;
@@ -124,15 +124,15 @@ public class Player2 : MonoBehaviour {
 			}
 
 			if (counterSnake < AppController.currentSnake.Count) {
-				Vector3 m = (Vector3)AppController.currentSnake [counterSnake];
+				Vector3 waypoint = (Vector3)AppController.currentSnake [counterSnake];
 				if (speed<0.8f)
 				{	
-					gameObject.transform.position = new Vector3(Mathf.Lerp(this.transform.position.x, m.x,speed),  Mathf.Lerp(this.transform.position.y, m.y,speed),0);
+					gameObject.transform.position = new Vector3(Mathf.Lerp(this.transform.position.x, waypoint.x,speed),  Mathf.Lerp(this.transform.position.y, waypoint.y,speed),0);
 					speed += 0.08f;
 				}
 				else
 				{
-					gameObject.transform.position = new Vector3(m.x,  m.y,0);
+					gameObject.transform.position = new Vector3(waypoint.x,  waypoint.y,0);
 					speed = 0;
 					currentIndex = AppController.AfterSnake-1;
 					itemIndex = AppController.AfterSnake;
@@ -358,10 +358,10 @@ public class Player2 : MonoBehaviour {
 	public void FoundStar()
 	{
 		CancelInvoke ();
-		int randamNum = UnityEngine.Random.Range (1, 7);
-		GameObject instan = Instantiate (allBoosters [randamNum - 1], transform.position, Quaternion.identity);
-		Destroy (instan, 1.5f);
-		itemIndex +=randamNum;
+		int bonus = UnityEngine.Random.Range (1, 7);
+		GameObject booster = Instantiate (allBoosters [bonus - 1], transform.position, Quaternion.identity);
+		Destroy (booster, 1.5f);
+		itemIndex +=bonus;
 		Invoke ("CreateMovementAfterMovement", 1.5f);
 	}
 

@@ -82,23 +82,23 @@ public class PlayerAi : MonoBehaviour
 			}	
 			if (counter < AppController.currentLadder.Count) 
 			{
-				int repet = (int)(AppController.currentLadder[counter]);
+				int square = (int)(AppController.currentLadder[counter]);
 
 				// Lerp from the current position with a growing factor eases toward the target;
 				// about 27 frames at 0.03 per frame reach 0.8, then the token snaps into place.
 				if (speed < 0.8f)
 				{
-					gameObject.transform.position = new Vector3 (Mathf.Lerp (transform.position.x, (index[repet].transform.position.x), speed), Mathf.Lerp (transform.position.y, (index[repet].transform.position.y), speed), 0);
+					gameObject.transform.position = new Vector3 (Mathf.Lerp (transform.position.x, (index[square].transform.position.x), speed), Mathf.Lerp (transform.position.y, (index[square].transform.position.y), speed), 0);
 					speed += 0.03f;
 				}
 				else
 				{
-					gameObject.transform.position = new Vector3 ((index[repet].transform.position.x), (index[repet].transform.position.y), 0);
+					gameObject.transform.position = new Vector3 ((index[square].transform.position.x), (index[square].transform.position.y), 0);
 					speed = 0;
-					currentIndexAi = repet;
+					currentIndexAi = square;
 					// Keep the target one past the index so the step walk sees no remaining
 					// distance after the climb.
-					itemindexAi=repet+1;
+					itemindexAi=square+1;
 					counter++;
 
 					gameObject.GetComponent<Animator> ().enabled = false;
@@ -129,15 +129,15 @@ public class PlayerAi : MonoBehaviour
 			// set from AfterSnake; 0.08 per frame makes the slide faster than the climb.
 			if (counterSnake < AppController.currentSnake.Count) 
 			{
-				Vector3 cord = (Vector3)(AppController.currentSnake[counterSnake]);
+				Vector3 waypoint = (Vector3)(AppController.currentSnake[counterSnake]);
 				if (speed < 0.8f)
 				{
-					gameObject.transform.position = new Vector3 (Mathf.Lerp (transform.position.x, cord.x, speed), Mathf.Lerp (transform.position.y, cord.y, speed), 0);
+					gameObject.transform.position = new Vector3 (Mathf.Lerp (transform.position.x, waypoint.x, speed), Mathf.Lerp (transform.position.y, waypoint.y, speed), 0);
 					speed += 0.08f;
 				}
 				else
 				{
-					gameObject.transform.position = new Vector3 (cord.x, cord.y, 0);
+					gameObject.transform.position = new Vector3 (waypoint.x, waypoint.y, 0);
 					speed = 0;
 					currentIndexAi = AppController.AfterSnake-1;
 					itemindexAi=AppController.AfterSnake;
@@ -389,12 +389,12 @@ public class PlayerAi : MonoBehaviour
 	public void FoundStar()
 	{
 		CancelInvoke ();
-		// Random.Range with ints excludes the upper bound, so ballNo is 1 to 6 and picks
+		// Random.Range with ints excludes the upper bound, so bonus is 1 to 6 and picks
 		// allBoosters[0..5]; six boosters must be assigned. No bound against 100 is applied here.
-		int ballNo=Random.Range(1,7);
-		GameObject fillStars = Instantiate(allBoosters[ballNo-1],transform.position,Quaternion.identity);
-		Destroy (fillStars,1.5f);
-		itemindexAi = itemindexAi + ballNo;
+		int bonus=Random.Range(1,7);
+		GameObject booster = Instantiate(allBoosters[bonus-1],transform.position,Quaternion.identity);
+		Destroy (booster,1.5f);
+		itemindexAi = itemindexAi + bonus;
 		// The 1.5 second wait matches the booster's lifetime before the token walks the extra
 		// squares.
 		Invoke ("CreateMovementAfterMovement", 1.5f);

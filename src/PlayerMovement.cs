@@ -78,18 +78,18 @@ public class PlayerMovement : MonoBehaviour
 
 			if (counter < AppController.currentLadder.Count) 
 			{
-				int repet = (int)(AppController.currentLadder[counter]);
+				int square = (int)(AppController.currentLadder[counter]);
 				if (speed < 0.8f)
 				{
-					gameObject.transform.position = new Vector3 (Mathf.Lerp (transform.position.x, (index[repet].transform.position.x), speed), Mathf.Lerp (transform.position.y, (index[repet].transform.position.y), speed), 0);
+					gameObject.transform.position = new Vector3 (Mathf.Lerp (transform.position.x, (index[square].transform.position.x), speed), Mathf.Lerp (transform.position.y, (index[square].transform.position.y), speed), 0);
 					speed += 0.03f;
 				}
 				else
 				{
-					gameObject.transform.position = new Vector3 ((index[repet].transform.position.x), (index[repet].transform.position.y), 0);
+					gameObject.transform.position = new Vector3 ((index[square].transform.position.x), (index[square].transform.position.y), 0);
 					speed = 0;
-					currentIndex=repet;
-					itemIndex=repet+1;
+					currentIndex=square;
+					itemIndex=square+1;
 					counter++;
 					Debug.Log ("indexNum:" + currentIndex);
 					gameObject.GetComponent<Animator> ().enabled = false;
@@ -122,15 +122,15 @@ public class PlayerMovement : MonoBehaviour
 			// currentIndex is AfterSnake - 1.
 			if (counterSnake < AppController.currentSnake.Count) 
 			{
-				Vector3 cord = (Vector3)(AppController.currentSnake[counterSnake]);
+				Vector3 waypoint = (Vector3)(AppController.currentSnake[counterSnake]);
 					if (speed < 0.8f)
 					{
-						gameObject.transform.position = new Vector3 (Mathf.Lerp (transform.position.x, cord.x, speed), Mathf.Lerp (transform.position.y, cord.y, speed), 0);
+						gameObject.transform.position = new Vector3 (Mathf.Lerp (transform.position.x, waypoint.x, speed), Mathf.Lerp (transform.position.y, waypoint.y, speed), 0);
 						speed += 0.08f;
 					}
 					else
 					{
-						gameObject.transform.position = new Vector3 (cord.x, cord.y, 0);
+						gameObject.transform.position = new Vector3 (waypoint.x, waypoint.y, 0);
 						speed = 0;
 						currentIndex = AppController.AfterSnake-1;
 						itemIndex = AppController.AfterSnake;
@@ -366,10 +366,10 @@ public class PlayerMovement : MonoBehaviour
 	{
 		CancelInvoke ();
 		// Bonus of 1 to 6 squares; the upper bound of Random.Range is exclusive for ints.
-		int ballNo=Random.Range(1,7);
-		GameObject fillStars = Instantiate(allBoosters[ballNo-1],transform.position,Quaternion.identity);
-		Destroy (fillStars,1.5f);
-		itemIndex = itemIndex + ballNo;
+		int bonus=Random.Range(1,7);
+		GameObject booster = Instantiate(allBoosters[bonus-1],transform.position,Quaternion.identity);
+		Destroy (booster,1.5f);
+		itemIndex = itemIndex + bonus;
 		Invoke ("CreateMovementAfterMovement", 1.5f);
 	}
 	void CreateMovementAfterMovement()

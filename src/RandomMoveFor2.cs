@@ -34,17 +34,17 @@ public class RandomMoveFor2 : MonoBehaviour
 
     private void randmNum()
     {
-        int num = UnityEngine.Random.Range(0, this.diceImg.Length);
-        base.gameObject.GetComponent<SpriteRenderer>().sprite = this.diceImg[num];
+        int diceNum = UnityEngine.Random.Range(0, this.diceImg.Length);
+        base.gameObject.GetComponent<SpriteRenderer>().sprite = this.diceImg[diceNum];
         Debug.Log(Player2.itemIndex + "itemindexplyer2");
-        Debug.Log(Player2.itemIndex + num);
-        // The roll is num + 1. From square 97, rolls 1 to 3 move and 4 or more forfeit the turn,
+        Debug.Log(Player2.itemIndex + diceNum);
+        // The roll is diceNum + 1. From square 97, rolls 1 to 3 move and 4 or more forfeit the turn,
         // so 100 is never passed.
-        if (Player2.itemIndex + num + 1 <= 100)
+        if (Player2.itemIndex + diceNum + 1 <= 100)
         {
             // Kept so OnEnable can show this face again.
-            AppController.RandomMoveSpr = this.diceImg[num];
-            Player2.itemIndex = Player2.itemIndex + 1 + num;
+            AppController.RandomMoveSpr = this.diceImg[diceNum];
+            Player2.itemIndex = Player2.itemIndex + 1 + diceNum;
             AppController.isDiceforP1 = true;
         }
         else
@@ -77,15 +77,15 @@ public class RandomMoveFor2 : MonoBehaviour
 
     public void randmNum1()
     {
-        int num = UnityEngine.Random.Range(0, this.diceImg.Length);
-        base.gameObject.GetComponent<SpriteRenderer>().sprite = this.diceImg[num];
+        int diceNum = UnityEngine.Random.Range(0, this.diceImg.Length);
+        base.gameObject.GetComponent<SpriteRenderer>().sprite = this.diceImg[diceNum];
         Debug.Log(Player1.itemindexAi + "itemindexAi");
-        Debug.Log(Player1.itemindexAi + num);
+        Debug.Log(Player1.itemindexAi + diceNum);
         // Same 100-square limit as randmNum, applied to Player1's position.
-        if (Player1.itemindexAi + num + 1 <= 100)
+        if (Player1.itemindexAi + diceNum + 1 <= 100)
         {
-            AppController.RandomMoveSpr = this.diceImg[num];
-            Player1.itemindexAi = Player1.itemindexAi + 1 + num;
+            AppController.RandomMoveSpr = this.diceImg[diceNum];
+            Player1.itemindexAi = Player1.itemindexAi + 1 + diceNum;
             AppController.isDiceforP2 = true;
         }
         else
