@@ -1,4 +1,5 @@
 using UnityEngine;
+using ChartboostSDK;
 
 public class GameLoopEndChartBoost : MonoBehaviour
 {
@@ -17,9 +18,9 @@ public class GameLoopEndChartBoost : MonoBehaviour
         // GetInt returns 0 for a missing key, so ads show until RemoveAds is set non-zero.
         if (PlayerPrefs.GetInt("RemoveAds") == 0)
         {
-            if (ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.GameLoopEnd))
+            if (Chartboost.hasInterstitial(CBLocation.GameLoopEnd))
             {
-                ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.GameLoopEnd);
+                Chartboost.showInterstitial(CBLocation.GameLoopEnd);
             }
             else
             {
@@ -27,7 +28,7 @@ public class GameLoopEndChartBoost : MonoBehaviour
                 // game end.
                 GameObject.Find("AdMob").GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
                 Debug.Log("CB Pangay admob int GLE");
-                ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.GameLoopEnd);
+                Chartboost.cacheInterstitial(CBLocation.GameLoopEnd);
             }
         }
     }

@@ -15,7 +15,7 @@ public class RandomMoveFor2 : MonoBehaviour
     {
         if (AppController.RandomMoveSpr != null)
         {
-            base.GetComponent<SpriteRenderer>().sprite = AppController.RandomMoveSpr;
+            GetComponent<SpriteRenderer>().sprite = AppController.RandomMoveSpr;
         }
     }
 
@@ -26,16 +26,16 @@ public class RandomMoveFor2 : MonoBehaviour
 
     private void Update()
     {
-        if (Utility.isClicked_2D(base.GetComponent<Collider2D>()) && !AppController._isDialogue)
+        if (Utility.isClicked_2D(GetComponent<Collider2D>()) && !AppController._isDialogue)
         {
-            base.GetComponent<Animator>().SetTrigger("new");
+            GetComponent<Animator>().SetTrigger("new");
         }
     }
 
     private void randmNum()
     {
         int diceNum = UnityEngine.Random.Range(0, this.diceImg.Length);
-        base.gameObject.GetComponent<SpriteRenderer>().sprite = this.diceImg[diceNum];
+        gameObject.GetComponent<SpriteRenderer>().sprite = this.diceImg[diceNum];
         Debug.Log(Player2.itemIndex + "itemindexplyer2");
         Debug.Log(Player2.itemIndex + diceNum);
         // The roll is diceNum + 1. From square 97, rolls 1 to 3 move and 4 or more forfeit the turn,
@@ -51,7 +51,7 @@ public class RandomMoveFor2 : MonoBehaviour
         {
             // Invoke looks the method up by name, so renaming Fun breaks the turn pass without a
             // compile error.
-            base.Invoke("Fun", 1f);
+            Invoke("Fun", 1f);
         }
     }
 
@@ -66,19 +66,19 @@ public class RandomMoveFor2 : MonoBehaviour
 
     private void AnimLayerUp()
     {
-        base.gameObject.GetComponent<SpriteRenderer>().sortingOrder = 2;
+        gameObject.GetComponent<SpriteRenderer>().sortingOrder = 2;
     }
 
     private void AnimLayerDown()
     {
         this.fingerAnim.SetActive(false);
-        base.gameObject.GetComponent<SpriteRenderer>().sortingOrder = 0;
+        gameObject.GetComponent<SpriteRenderer>().sortingOrder = 0;
     }
 
     public void randmNum1()
     {
         int diceNum = UnityEngine.Random.Range(0, this.diceImg.Length);
-        base.gameObject.GetComponent<SpriteRenderer>().sprite = this.diceImg[diceNum];
+        gameObject.GetComponent<SpriteRenderer>().sprite = this.diceImg[diceNum];
         Debug.Log(Player1.itemindexAi + "itemindexAi");
         Debug.Log(Player1.itemindexAi + diceNum);
         // Same 100-square limit as randmNum, applied to Player1's position.
@@ -91,7 +91,7 @@ public class RandomMoveFor2 : MonoBehaviour
         else
         {
             // The name string must match FUn2 exactly.
-            base.Invoke("FUn2", 1f);
+            Invoke("FUn2", 1f);
         }
     }
 
@@ -103,9 +103,9 @@ public class RandomMoveFor2 : MonoBehaviour
 
     private void soundP1()
     {
-        if (AppController.isMusic && !base.GetComponent<AudioSource>().isPlaying)
+        if (AppController.isMusic && !GetComponent<AudioSource>().isPlaying)
         {
-            base.GetComponent<AudioSource>().Play();
+            GetComponent<AudioSource>().Play();
         }
     }
 }

@@ -12,6 +12,6 @@ public class ScoreManager : MonoBehaviour
     private void Update()
     {
         // Rewritten every frame, so a new ScoreP1 shows on the next frame.
-        base.gameObject.GetComponent<Text>().text = "score :" + Player1.ScoreP1;
+        gameObject.GetComponent<Text>().text = "score :" + Player1.ScoreP1;
     }
 }

@@ -10,6 +10,6 @@ public class ScoreManagerTxt2 : MonoBehaviour
     private void Update()
     {
         // Rewritten every frame, so a new ScoreP2 shows on the next frame.
-        base.gameObject.GetComponent<Text>().text = "score :" + Player2.ScoreP2;
+        gameObject.GetComponent<Text>().text = "score :" + Player2.ScoreP2;
     }
 }

@@ -24,7 +24,7 @@ public class ShowP1Name : MonoBehaviour
             {
                 this.Player1.SetActive(true);
             }
-            base.GetComponent<Text>().text = AppController.player1Name;
+            GetComponent<Text>().text = AppController.player1Name;
         }
         else
         {
@@ -32,7 +32,7 @@ public class ShowP1Name : MonoBehaviour
             {
                 this.player2.SetActive(true);
             }
-            base.GetComponent<Text>().text = AppController.player2Name;
+            GetComponent<Text>().text = AppController.player2Name;
         }
     }
 }
