@@ -31,7 +31,7 @@ public class LaddersList : MonoBehaviour {
 		AppController.isLAdder1 = true;
 		AppController.isladder2 = false;
 		// AfterLadder is set before the list is filled, but the token reads only currentLadder;
-		// lastLadderIndex is not used by the climb code shown here.
+		// lastLadderIndex is not used by the climb code.
 		AppController.AfterLadder = lastLadderIndex;
 		for (int i = 0; i < laddersIndex.Length; i++) {
 			AppController.currentLadder.Add(laddersIndex [i]);
